@@ -1,0 +1,35 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class collisionHandler : MonoBehaviour {
+
+    towerBuilder towerBuildervar;
+
+    /// <summary>
+    /// Needs a scene object named Handler with a towerBuilder, or the coroutines below throw on the
+    /// null reference.
+    /// </summary>
+    void Start () {
+        //initializing all created game objects
+        towerBuildervar = GameObject.Find ("Handler").GetComponent<towerBuilder> ();
+    }
+
+    //sets camera on destory to smooth out next wave of blocks
+    IEnumerator cameraSetter () {
+        // Waits 0.12 seconds first, so the camera is set on a later frame rather than in the same
+        // step as the destroy.
+        yield return new WaitForSeconds (.12f);
+        towerBuildervar.setCamera ();
+    }
+
+    //dialog appears after host has landed
+    IEnumerator delayDialog () {
+        yield return new WaitForSeconds (.2f);
+        towerBuildervar.activateCharacterDialog ();
+    }
+
+    IEnumerator deleteCollider () {
+        yield return new WaitForSeconds (.12f);
+    }
+}
