@@ -15,6 +15,16 @@ public class collisionHandler : MonoBehaviour {
         towerBuildervar = GameObject.Find ("Handler").GetComponent<towerBuilder> ();
     }
 
+    //sent by the engine when the dropped block lands
+    void OnCollisionEnter2D (Collision2D coll) {
+        //started on the builder, so they outlive this handler
+        towerBuildervar.StartCoroutine (cameraSetter ());
+        if (GetComponent<baseBlockClass> ().hasCharacter) {
+            towerBuildervar.StartCoroutine (delayDialog ());
+        }
+        StartCoroutine (deleteCollider ());
+    }
+
     //sets camera on destory to smooth out next wave of blocks
     IEnumerator cameraSetter () {
         // Waits 0.12 seconds first, so the camera is set on a later frame rather than in the same
@@ -31,5 +41,9 @@ public class collisionHandler : MonoBehaviour {
 
     IEnumerator deleteCollider () {
         yield return new WaitForSeconds (.12f);
+        //the block stays where it landed and the next one lands on it
+        Destroy (GetComponent<Rigidbody2D> ());
+        Destroy (GetComponent<BoxCollider2D> ());
+        Destroy (this);
     }
 }

@@ -27,6 +27,12 @@ public class newTaskInfoTracker : MonoBehaviour
 
     //creates habit, redirects back to task page
     public void makeTask(){
+        // A banned word in the name makes no task.
+        if(field.GetComponent<profanityFilter>().checkwords()){
+            ToastManager.Show("That name is not allowed", 2.0f
+            ,colorConverter.HexToColor ("FFFFFF", 255), colorConverter.HexToColor ("2196F3", 255), 14, null);
+            return;
+        }
         TaskManager.createTask(inputedname, inputedType);
         // The task is created before the scene changes. The scene name must exist in the build.
         SceneManager.LoadScene("tasksList");

@@ -88,8 +88,6 @@ public class towerBuilder : MonoBehaviour {
 				// empty until a theme is loaded.
 				towerLoader (taskClassVar [TaskManager.currentTask].towerType);
 
-				bottomBlock.transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite = bottomBlockShadowSprite;
-
 				// The base goes in first so that tower[i] is block i. Block IDs and the resident
 				// indices in setTowerResidents depend on this order.
 				tower.Add (bottomBlock);
@@ -104,6 +102,7 @@ public class towerBuilder : MonoBehaviour {
 				// Rebuilds the tower above the base already held in tower[0]. It is used on
 				// startup and when the theme changes.
 				bottomBlock.GetComponent<SpriteRenderer> ().sprite = bottomBlockSprite;
+				bottomBlock.transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite = bottomBlockShadowSprite;
 				//blank quat for block
 				Quaternion newQuat = new Quaternion ();
 
@@ -155,15 +154,14 @@ public class towerBuilder : MonoBehaviour {
 				//inc pos slightly more for top block
 				loopPos.y = loopPos.y + defaultBlockSize.GetComponent<Renderer>().bounds.size.y;
 
-				// The top block is created once, then only moved. Its shadow sprite is set here
-				// only on creation.
+				// The top block is created once, then only moved.
 				if (topBlock == null) {
 						topBlock = Instantiate(Resources.Load ("topBlock") as GameObject, loopPos, newQuat);
-						topBlock.transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite = topBlockShadowSprite;
 				} else {
 						topBlock.transform.position = loopPos;
 				}
 				topBlock.GetComponent<SpriteRenderer>().sprite = topBlockSprite;
+				topBlock.transform.GetChild (0).GetComponent<SpriteRenderer> ().sprite = topBlockShadowSprite;
 				// Keeps the count in line with the number of middle blocks that were just built.
 				blocksArrayLength = towerLength;
 
@@ -280,7 +278,7 @@ public class towerBuilder : MonoBehaviour {
 				for(int i = 1; i < blocksArrayLength + 1; i++){
 					SimplePool.Despawn(tower[i]);
 				}
-				tower.Clear ();
+				tower.RemoveRange (1, tower.Count - 1);
 				scrollClouds.GetComponent<CloudManagerScript> ().clearClouds ();
 				scrollClouds.SetActive (false);
 				screenview.Transition(screenNum);
@@ -420,6 +418,7 @@ public class towerBuilder : MonoBehaviour {
 					currentBlockShadowSprite1 = (Sprite)Resources.Load (shadTest, typeof(Sprite));
 					
 					currentBlockTest = "Medieval/Medieval_mid3";
+					shadTest = currentBlockTest + "Shadow";
 					
 					currentBlockSprite2 = (Sprite)Resources.Load (currentBlockTest, typeof(Sprite));
 					currentBlockShadowSprite2 = (Sprite)Resources.Load (shadTest, typeof(Sprite));
@@ -497,13 +496,13 @@ public class towerBuilder : MonoBehaviour {
 					currentBlockTest = "Monster/Monster_mid2";
 					shadTest = currentBlockTest + "Shadow";
 					
-					currentBlockSprite2 = (Sprite)Resources.Load (currentBlockTest, typeof(Sprite));
+					currentBlockSprite1 = (Sprite)Resources.Load (currentBlockTest, typeof(Sprite));
 					currentBlockShadowSprite1 = (Sprite)Resources.Load (shadTest, typeof(Sprite));
 					
 					currentBlockTest = "Monster/Monster_mid3";
 					shadTest = currentBlockTest + "Shadow";
 					
-					currentBlockSprite1 = (Sprite)Resources.Load (currentBlockTest, typeof(Sprite));
+					currentBlockSprite2 = (Sprite)Resources.Load (currentBlockTest, typeof(Sprite));
 					currentBlockShadowSprite2 = (Sprite)Resources.Load (shadTest, typeof(Sprite));
 					
 					bottomTest = "Monster/Monster_roof";

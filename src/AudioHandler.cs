@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class AudioHandler : MonoBehaviour {
+
+    public void PlayUnlockSound () {
+        GetComponent<AudioSource> ().Play ();
+    }
+}

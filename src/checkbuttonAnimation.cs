@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class checkbuttonAnimation : MonoBehaviour {
+
+    public Sprite checkedSprite;
+
+    public void switchCheckSprite () {
+        GetComponent<Image> ().sprite = checkedSprite;
+    }
+}
