@@ -107,8 +107,6 @@ namespace UnityEngine {
             Engine.objects.Add (this);
         }
 
-        public bool activeSelf { get { return active; } }
-
         public bool activeInHierarchy {
             get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
@@ -210,8 +208,6 @@ namespace UnityEngine {
         public Transform GetChild (int index) {
             return children[index];
         }
-
-        public int childCount { get { return children.Count; } }
     }
 
     public struct Vector2 {

@@ -107,7 +107,8 @@ public class GameTests {
         Assert.Equal ("2", text ("streak"));
         Assert.Equal ("120", text ("score"));
         Assert.Equal ("1", text ("residents"));
-        Assert.NotNull (GameObject.Find ("residentDisplay"));
+        Assert.Equal (1, GameObject.Find ("residentDisplay").GetComponent<Image> ().canvasRenderer.GetAlpha ());
+        Assert.True (GameObject.Find ("AudioHandler").GetComponent<AudioSource> ().isPlaying);
         Assert.Equal (GameObject.Find ("topBlock(Clone)").transform.position.y, Camera.main.transform.position.y);
         Assert.Equal (1, task.calendar.Sum ());
 
