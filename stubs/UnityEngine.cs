@@ -555,7 +555,10 @@ namespace UnityEngine {
                 Transform t = body.transform;
                 t.position = t.position + new Vector3 (body.velocity.x, body.velocity.y) * deltaTime;
                 BoxCollider2D box = body.GetComponent<BoxCollider2D> ();
-                foreach (BoxCollider2D wall in box == null ? new List<BoxCollider2D> () : walls) {
+                if (box == null) {
+                    continue;
+                }
+                foreach (BoxCollider2D wall in walls) {
                     Vector3 p = t.position, w = wall.transform.position;
                     float reach = (box.size.y + wall.size.y) / 2;
                     if (Math.Abs (p.x - w.x) >= (box.size.x + wall.size.x) / 2 || Math.Abs (p.y - w.y) >= reach) {
