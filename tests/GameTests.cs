@@ -34,26 +34,25 @@ public class GameTests {
         }
     }
 
-    static TaskClass task { get { return TaskManager.data.GetValue<List<TaskClass>> ("tasksList")[0]; } }
+    static List<TaskClass> tasks { get { return TaskManager.data.GetValue<List<TaskClass>> ("tasksList"); } }
+    static TaskClass task { get { return tasks[0]; } }
 
     static string text (string name) {
         return GameObject.Find (name).GetComponent<Text> ().text;
     }
 
     static string sprite (GameObject o) {
-        return o.GetComponent<SpriteRenderer> ().sprite.name;
+        return o.GetComponent<SpriteRenderer> ().sprite?.name;
     }
 
     static List<GameObject> blocks () {
         return Engine.objects.Where (o => o.name == "baseBuildingBlock(Clone)" && o.activeInHierarchy).OrderBy (o => o.transform.position.y).ToList ();
     }
 
-    //a habit made and saved with a tower of the given length, checked on the given day
-    void habit (string theme, int length, DateTime checkedDate) {
-        play ("scene newTask", "type name Run", "click " + theme, "click newHabit");
-        task.currentTowerLength = length;
-        task.checkedDate = checkedDate;
-        TaskManager.data.Save ();
+    //a habit made on the new habit screen, for the test to shape
+    TaskClass habit (string name, string theme) {
+        play ("scene newTask", "type name " + name, "click " + theme, "click newHabit");
+        return tasks.Last ();
     }
 
     [Fact]
@@ -65,7 +64,7 @@ public class GameTests {
         play ("swipe right", "swipe right", "swipe right");
         Assert.NotNull (GameObject.Find ("tutorial1"));
 
-        habit ("Urban", 0, DateTime.MinValue);
+        habit ("Run", "Urban");
         restart ();
         Assert.Null (GameObject.Find ("tutorial1"));
         Assert.Equal ("Run", text ("label"));
@@ -73,20 +72,54 @@ public class GameTests {
 
     [Fact]
     public void habitButtonWakesOnlyWithANameAndATowerAndABannedNameMakesNone () {
-        play ("scene newTask", "type name Run", "click newHabit");
+        play ("scene newTask", "type name Run", "click newHabit", "type name ", "click Japanese", "click newHabit");
         Assert.NotNull (GameObject.Find ("newHabit"));
-        play ("type name What the fuck", "click Japanese", "click newHabit");
+        play ("type name What the fuck", "click newHabit");
         Assert.Contains ("toast: That name is not allowed", output.ToString ());
-        Assert.Empty (TaskManager.data.GetValue<List<TaskClass>> ("tasksList"));
-        play ("type name Run", "click newHabit", "click Run");
-        Assert.Equal ("Japanese/Japanese_bottom", sprite (GameObject.Find ("blankBlock")));
+        Assert.Empty (tasks);
+        play ("type name Run", "click newHabit");
+        restart ();
+        Assert.Equal ("Run", text ("label"));
+        Assert.Equal (2, task.towerType);
+    }
+
+    [Fact]
+    public void taskListHasAButtonAHabitAndATapOpensThatHabitsTower () {
+        habit ("Run", "Urban");
+        habit ("Read", "Monster");
+        Assert.Equal (new[] { "Run", "Read" }, Engine.objects.Where (o => o.name == "label" && o.activeInHierarchy).Select (o => o.GetComponent<Text> ().text));
+        play ("click Read");
+        Assert.Equal ("Read", text ("taskName"));
+        Assert.Equal ("Monster/Monster_bottom", sprite (GameObject.Find ("blankBlock")));
+    }
+
+    [Fact]
+    public void towerIsBuiltWithTheHabitsLengthThemeAndResidentsAndItsTextsShowTheHabit () {
+        TaskClass run = habit ("Run", "Monster");
+        run.currentTowerLength = 4;
+        run.activeStreak = 4;
+        run.longestStreak = 6;
+        run.checkedDate = DateTime.Today;
+        run.unlockedChars[2] = 3;
+        play ("click Run");
+        Assert.Equal (new[] { "mid1", "mid2", "mid3", "mid1" }.Select (m => "Monster/Monster_" + m), blocks ().Select (sprite));
+        Assert.All (blocks (), b => Assert.Equal (sprite (b) + "Shadow", sprite (b.transform.GetChild (0).gameObject)));
+        Assert.Equal (new[] { null, null, "Characters/character2", null }, blocks ().Select (b => b.GetComponent<baseBlockClass> ().character.sprite?.name));
+        GameObject top = GameObject.Find ("topBlock(Clone)");
+        Assert.Equal ("Monster/Monster_roof", sprite (top));
+        Assert.Equal (5 * .85f, top.transform.position.y, 2);
         Assert.Equal ("Run", text ("taskName"));
+        Assert.Equal ("4", text ("streak"));
+        play ("click stats");
+        Assert.Equal ("Started: " + DateTime.Today.ToShortDateString (), text ("started"));
+        Assert.Equal ("Longest Streak: 6", text ("longestStreak"));
+        Assert.Equal ("Streak: 4", text ("activeStreak"));
     }
 
     [Fact]
     public void checkOffDropsABlockOncePerDayAndAResidentShowsAfterTheLanding () {
         UnityEngine.Random.InitState (8);
-        habit ("Urban", 0, DateTime.MinValue);
+        habit ("Run", "Urban");
         play ("click Run", "click check", "wait 1.5", "click check", "wait 1.5");
         Assert.Single (blocks ());
         Assert.Equal (.85f, blocks ()[0].transform.position.y, 2);
@@ -95,13 +128,9 @@ public class GameTests {
         Assert.Null (GameObject.Find ("residentDisplay"));
         Assert.Equal (ColorHandler.defaultColor, GameObject.Find ("day" + DateTime.Today.Day).GetComponent<Image> ().color);
 
-        //the next day, with last month's marks
+        //the next day
         task.checkedDate = DateTime.Today.AddDays (-1);
-        task.calendarMonth = DateTime.Today.AddMonths (-1);
-        task.calendar = Enumerable.Repeat (1, 31).ToArray ();
-        play ("scene tower");
-        Assert.Null (GameObject.Find ("resetPanel"));
-        play ("click check", "wait 1.5");
+        play ("scene tower", "click check", "wait 1.5");
         Assert.Equal (2, blocks ().Count);
         Assert.Equal (1.7f, blocks ()[1].transform.position.y, 2);
         Assert.Equal ("2", text ("streak"));
@@ -110,30 +139,17 @@ public class GameTests {
         Assert.Equal (1, GameObject.Find ("residentDisplay").GetComponent<Image> ().canvasRenderer.GetAlpha ());
         Assert.True (GameObject.Find ("AudioHandler").GetComponent<AudioSource> ().isPlaying);
         Assert.Equal (GameObject.Find ("topBlock(Clone)").transform.position.y, Camera.main.transform.position.y);
-        Assert.Equal (1, task.calendar.Sum ());
 
         restart ();
-        Assert.Equal (2, task.longestStreak);
-    }
-
-    [Fact]
-    public void themeScreenRebuildsTheTowerOnItsBaseWithMatchingShadows () {
-        habit ("Urban", 3, DateTime.Today);
-        play ("click Run");
-        foreach (string theme in themes) {
-            play ("click menu", "click " + theme);
-            Assert.Equal (theme + "/" + theme + "_bottom", sprite (GameObject.Find ("blankBlock")));
-            Assert.Equal (3, blocks ().Count);
-            foreach (GameObject block in blocks ()) {
-                Assert.Equal (sprite (block) + "Shadow", sprite (block.transform.GetChild (0).gameObject));
-            }
-        }
-        Assert.Equal (3, task.towerType);
+        Assert.Equal (new[] { 2, 2, 2 }, new[] { task.activeStreak, task.longestStreak, task.currentTowerLength });
+        Assert.Equal (1, task.calendar[DateTime.Today.Day - 1]);
     }
 
     [Fact]
     public void aMissedDayBlowsTheTowerUpAndItStartsAgain () {
-        habit ("Medieval", 2, DateTime.Today.AddDays (-3));
+        TaskClass run = habit ("Run", "Medieval");
+        run.currentTowerLength = 2;
+        run.checkedDate = DateTime.Today.AddDays (-3);
         play ("click Run", "click reset", "wait 2.5");
         Assert.Contains ("dialog: Tower Was Reset", output.ToString ());
         Assert.True (GameObject.Find ("blankBlock").transform.position.y < 0);
@@ -146,8 +162,45 @@ public class GameTests {
     }
 
     [Fact]
+    public void themeScreenRebuildsTheTowerWithItsResidentAndMatchingShadowsAndSavesIt () {
+        TaskClass run = habit ("Run", "Urban");
+        run.currentTowerLength = 3;
+        run.checkedDate = DateTime.Today;
+        run.unlockedChars[0] = 1;
+        play ("click Run");
+        foreach (string theme in themes) {
+            play ("click menu", "click " + theme);
+            Assert.Equal (theme + "/" + theme + "_bottom", sprite (GameObject.Find ("blankBlock")));
+            Assert.Equal (3, blocks ().Count);
+            Assert.Equal ("Characters/character0", blocks ()[0].GetComponent<baseBlockClass> ().character.sprite.name);
+            foreach (GameObject block in blocks ().Append (GameObject.Find ("blankBlock")).Append (GameObject.Find ("topBlock(Clone)"))) {
+                Assert.Equal (sprite (block) + "Shadow", sprite (block.transform.GetChild (0).gameObject));
+            }
+        }
+        restart ();
+        Assert.Equal (3, task.towerType);
+    }
+
+    [Fact]
+    public void upgradeButtonShowsThePurchaseAndThanksOnce () {
+        habit ("Run", "Urban");
+        play ("click Run", "click upgrade");
+        Assert.Equal ("Upgrade", text ("unlockText"));
+        Assert.True (GameObject.Find ("unlock").GetComponent<Button> ().interactable);
+        //the store's answer, set by the test's own call
+        TaskManager.pdata.GetValue<PurchaseHandler> ("BuysInfo").isUpgraded = true;
+        PlayerPrefs.SetInt ("Was Bought", 1);
+        play ("click back", "click upgrade", "click back", "click upgrade");
+        Assert.Equal ("Upgraded :)", text ("unlockText"));
+        Assert.False (GameObject.Find ("unlock").GetComponent<Button> ().interactable);
+        Assert.Single (output.ToString ().Split ('\n'), l => l.StartsWith ("toast: Thank You For Your Support"));
+    }
+
+    [Fact]
     public void draggingMovesTheCameraAlongTheTowerAndHidesTheHubBelowTheTop () {
-        habit ("Urban", 10, DateTime.Today);
+        TaskClass run = habit ("Run", "Urban");
+        run.currentTowerLength = 10;
+        run.checkedDate = DateTime.Today;
         play ("click Run", "drag 300");
         Assert.Equal (9.35f - 3, Camera.main.transform.position.y, 2);
         Assert.NotNull (GameObject.Find ("hub"));
@@ -159,12 +212,62 @@ public class GameTests {
     }
 
     [Fact]
-    public void statsAndUpgradeScreensShowTheTaskAndThePurchase () {
-        habit ("Urban", 0, DateTime.MinValue);
-        play ("click Run", "click stats");
-        Assert.Equal ("Started: " + DateTime.Today.ToShortDateString (), text ("started"));
-        play ("click back", "click upgrade");
-        Assert.Equal ("Upgrade", text ("unlockText"));
-        Assert.True (GameObject.Find ("unlock").GetComponent<Button> ().interactable);
+    public void characterManagerMovesTheFirstLockedResidentInAndNoneWhenAllAreIn () {
+        TaskClass run = new TaskClass { currentTowerLength = 7, unlockedChars = new[] { 5, 0, 3, 0, 0, 0, 0, 0 } };
+        run.characterManager ();
+        Assert.Equal (new[] { 5, 7, 3, 0, 0, 0, 0, 0 }, run.unlockedChars);
+        run.unlockedChars = Enumerable.Range (1, 8).ToArray ();
+        run.characterManager ();
+        Assert.Equal (Enumerable.Range (1, 8), run.unlockedChars);
+    }
+
+    //checked today stays checked; yesterday's check is lifted; a missed day asks for the reset while a tower stands
+    [Fact]
+    public void dailyCheckLiftsAnEarlierDaysCheckAndShowsTheResetPanelOnlyAfterAMissedDay () {
+        TaskClass run = habit ("Run", "Urban");
+        run.checkedTask = true;
+        run.checkedDate = DateTime.Today;
+        run.currentTowerLength = 1;
+        play ("click Run");
+        Assert.True (run.checkedTask);
+        run.checkedDate = DateTime.Today.AddDays (-1);
+        play ("scene tower");
+        Assert.False (run.checkedTask);
+        Assert.Null (GameObject.Find ("resetPanel"));
+        run.checkedDate = DateTime.Today.AddDays (-2);
+        play ("scene tower");
+        Assert.NotNull (GameObject.Find ("resetPanel"));
+        run.currentTowerLength = 0;
+        play ("scene tower");
+        Assert.Null (GameObject.Find ("resetPanel"));
+    }
+
+    //today's mark joins this month's marks; another month's, the same month last year too, are cleared
+    [Fact]
+    public void calendarKeepsThisMonthsMarksAndClearsAnotherMonths () {
+        TaskClass run = habit ("Run", "Urban");
+        play ("click Run");
+        TaskManager manager = GameObject.Find ("Handler").GetComponent<TaskManager> ();
+        int other = DateTime.Today.Day % 31;
+        DateTime month = new DateTime (DateTime.Today.Year, DateTime.Today.Month, 1);
+        run.calendarMonth = month;
+        run.calendar[other] = 1;
+        manager.setCalendarFields (false, 1);
+        Assert.Equal (2, run.calendar.Sum ());
+        Assert.Equal (ColorHandler.defaultColor, manager.calendarFields[other].color);
+        foreach (DateTime earlier in new[] { month.AddMonths (-1), month.AddYears (-1) }) {
+            run.calendarMonth = earlier;
+            run.calendar[other] = 1;
+            manager.setCalendarFields (false, 1);
+            Assert.Equal (1, run.calendar.Sum ());
+            Assert.Equal (Color.white, manager.calendarFields[other].color);
+            Assert.Equal (month, run.calendarMonth);
+        }
+    }
+
+    [Fact]
+    public void hexToColorTakesRedGreenAndBlueFromTheFirstSixDigitsAndAlphaApart () {
+        Assert.Equal (new Color (0x21 / 255f, 0x96 / 255f, 0xF3 / 255f, 1), colorConverter.HexToColor ("2196F3", 255));
+        Assert.Equal (new Color (0x9D / 255f, 0x9D / 255f, 0x9D / 255f, 74 / 255f), colorConverter.HexToColor ("9D9D9DFF", 74));
     }
 }
