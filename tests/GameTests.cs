@@ -49,6 +49,11 @@ public class GameTests {
         return Engine.objects.Where (o => o.name == "baseBuildingBlock(Clone)" && o.activeInHierarchy).OrderBy (o => o.transform.position.y).ToList ();
     }
 
+    //each piece's sprite over its own shadow
+    static void shadowsMatch (IEnumerable<GameObject> pieces) {
+        Assert.All (pieces, p => Assert.Equal (sprite (p) + "Shadow", sprite (p.transform.GetChild (0).gameObject)));
+    }
+
     //a habit made on the new habit screen, for the test to shape
     TaskClass habit (string name, string theme) {
         play ("scene newTask", "type name " + name, "click " + theme, "click newHabit");
@@ -103,7 +108,7 @@ public class GameTests {
         run.unlockedChars[2] = 3;
         play ("click Run");
         Assert.Equal (new[] { "mid1", "mid2", "mid3", "mid1" }.Select (m => "Monster/Monster_" + m), blocks ().Select (sprite));
-        Assert.All (blocks (), b => Assert.Equal (sprite (b) + "Shadow", sprite (b.transform.GetChild (0).gameObject)));
+        shadowsMatch (blocks ());
         Assert.Equal (new[] { null, null, "Characters/character2", null }, blocks ().Select (b => b.GetComponent<baseBlockClass> ().character.sprite?.name));
         GameObject top = GameObject.Find ("topBlock(Clone)");
         Assert.Equal ("Monster/Monster_roof", sprite (top));
@@ -173,9 +178,7 @@ public class GameTests {
             Assert.Equal (theme + "/" + theme + "_bottom", sprite (GameObject.Find ("blankBlock")));
             Assert.Equal (3, blocks ().Count);
             Assert.Equal ("Characters/character0", blocks ()[0].GetComponent<baseBlockClass> ().character.sprite.name);
-            foreach (GameObject block in blocks ().Append (GameObject.Find ("blankBlock")).Append (GameObject.Find ("topBlock(Clone)"))) {
-                Assert.Equal (sprite (block) + "Shadow", sprite (block.transform.GetChild (0).gameObject));
-            }
+            shadowsMatch (blocks ().Append (GameObject.Find ("blankBlock")).Append (GameObject.Find ("topBlock(Clone)")));
         }
         restart ();
         Assert.Equal (3, task.towerType);
