@@ -47,7 +47,7 @@ public class newTaskInfoTracker : MonoBehaviour
     //highlights the newHabit Button to show you you are able to make your new habit
     void activateHabitButton(){
         // Both a non-empty name and a chosen tower are needed, so typing alone never enables the
-        // button.
+        // button, and clearing the name turns it back off.
         if(field.text != string.Empty && towerWasSelected == true)
         {
             Color primaryToSet;
@@ -61,6 +61,11 @@ public class newTaskInfoTracker : MonoBehaviour
             newHabitbutton.GetComponent<Button>().enabled = true;
             newHabitbutton.transform.GetChild(0).GetComponent<Image>().color = primaryToSet;
             newHabitbutton.GetComponent<MaterialRipple>().enabled = true;
+        }
+        else{
+            newHabitbutton.GetComponent<Button>().enabled = false;
+            newHabitbutton.transform.GetChild(0).GetComponent<Image>().color = colorConverter.HexToColor("0000004A", 74);
+            newHabitbutton.GetComponent<MaterialRipple>().enabled = false;
         }
     }
 

@@ -30,8 +30,9 @@ public class profanityFilter : MonoBehaviour {
                 do {
                     line = theReader.ReadLine ();
 
-                    // ReadLine returns null at the end of the text, which also ends the loop.
-                    if (line != null) {
+                    // ReadLine returns null at the end of the text, which also ends the loop. A blank
+                    // line is no word: every name would hold it.
+                    if (!string.IsNullOrWhiteSpace (line)) {
                         wordsToRemove.Add (line);
                     }
 

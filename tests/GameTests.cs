@@ -77,11 +77,17 @@ public class GameTests {
 
     [Fact]
     public void habitButtonWakesOnlyWithANameAndATowerAndABannedNameMakesNone () {
-        play ("scene newTask", "type name Run", "click newHabit", "type name ", "click Japanese", "click newHabit");
+        play ("scene newTask", "type name Run", "click newHabit", "type name ", "click Japanese", "click newHabit", "type name Run", "type name ", "click newHabit");
         Assert.NotNull (GameObject.Find ("newHabit"));
         play ("type name What the fuck", "click newHabit");
         Assert.Contains ("toast: That name is not allowed", output.ToString ());
         Assert.Empty (tasks);
+        //a list with a blank line between its words
+        GameObject name = GameObject.Find ("name");
+        UnityEngine.Object.Destroy (name.GetComponent<profanityFilter> ());
+        profanityFilter filter = name.AddComponent<profanityFilter> ();
+        filter.bannedWords = new TextAsset ("fuck\n\nshit");
+        filter.inputfield = name.GetComponent<InputField> ();
         play ("type name Run", "click newHabit");
         restart ();
         Assert.Equal ("Run", text ("label"));
