@@ -175,18 +175,16 @@ public class towerBuilder : MonoBehaviour {
 		public void blockAniSetCamera(Vector3 topBlockPos){
 				// Moves the camera to the given point, keeping z at -10 so 2D sprites at z 0 stay
 				// in view.
-				Camera cam = Camera.main;
-				Vector3 yaxis = topBlockPos;
-				yaxis.z = -10;
-				cam.transform.position = yaxis;
+				Vector3 cameraPosition = topBlockPos;
+				cameraPosition.z = -10;
+				Camera.main.transform.position = cameraPosition;
 		}
 
 		//position main camera based off topBlock location
 		public void setCamera(){
-				Camera cam = Camera.main;
-				Vector3 yaxis = topBlock.transform.position;
-				yaxis.z = -10;
-				cam.transform.position = yaxis;
+				Vector3 cameraPosition = topBlock.transform.position;
+				cameraPosition.z = -10;
+				Camera.main.transform.position = cameraPosition;
 
 		}
 		/**
@@ -224,7 +222,7 @@ public class towerBuilder : MonoBehaviour {
 				
 			// This Rigidbody2D and the colliders make the falling block land on the collider just
 			// added to the old top block of the tower.
-			Rigidbody2D rigid = blockVar.AddComponent<Rigidbody2D>();
+			blockVar.AddComponent<Rigidbody2D>();
 				
 			blockVar.AddComponent<BoxCollider2D>().size = new Vector2(2.2f, 0.9f);
 			blockVar.AddComponent<collisionHandler>();
