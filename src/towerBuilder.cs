@@ -335,10 +335,9 @@ public class towerBuilder : MonoBehaviour {
 		/**
 		 * switches to asian themed tower, if its not one its reg theme
 		 */
-		private void towerLoader(object x ){
-			// x is boxed, so Equals(2) is true only for a boxed int 2. A long or short holding 2
-			// does not match. Any value other than 2 uses the regular clouds.
-			if (x.Equals (2)) {
+		private void towerLoader(int towerType){
+			// Any value other than 2 uses the regular clouds.
+			if (towerType == 2) {
 				Sprite Cloud0 = Resources.Load<Sprite> ("AsianCloud1");
 				Sprite Cloud1 = Resources.Load<Sprite> ("AsianCloud2");
 				Sprite Cloud2 = Resources.Load<Sprite> ("AsianCloud3");
@@ -351,7 +350,7 @@ public class towerBuilder : MonoBehaviour {
 			}
 		
 			//URBAN
-			if (x.Equals (0)) {
+			if (towerType == 0) {
 					// Themes are 0 to 3. Any other value keeps whatever sprites were loaded
 					// before.
 					string bottomTest = "Urban/Urban_bottom";
@@ -391,7 +390,7 @@ public class towerBuilder : MonoBehaviour {
 			}
 
 			//MEDIEVAL
-			if (x.Equals (1)) {
+			if (towerType == 1) {
 					string bottomTest;
 					string groundTest = "Backgrounds/GroundGrassLong";
 					string shadTest;
@@ -430,7 +429,7 @@ public class towerBuilder : MonoBehaviour {
 			}	
 
 			//JAPANESEE
-			if (x.Equals (2)) {
+			if (towerType == 2) {
 					string bottomTest;
 					string groundTest = "Backgrounds/GroundGrassLong";
 					string shadTest;
@@ -470,7 +469,7 @@ public class towerBuilder : MonoBehaviour {
 			}
 
 			//MONSTER/FUTURISTIC
-			if (x.Equals (3)) {
+			if (towerType == 3) {
 
 					string bottomTest;
 					string groundTest = "Backgrounds/GroundBrickLong";
