@@ -43,7 +43,7 @@ public class towerBuilder : MonoBehaviour {
 		/// The task list shared with TaskManager.data, so changes made here are written out by
 		/// TaskManager.data.Save.
 		/// </summary>
-		private List<TaskClass> taskClassVar;
+		private List<TaskClass> taskList;
 		private TaskManager taskmange;
 		private hubActivator hubactive;
 		public checkbuttonAnimation checkedAnimator;
@@ -79,14 +79,14 @@ public class towerBuilder : MonoBehaviour {
 			
 				// Every later use indexes this list with TaskManager.currentTask, so that index
 				// must be valid for the list.
-				taskClassVar = TaskManager.data.GetValue<List<TaskClass>>("tasksList");
+				taskList = TaskManager.data.GetValue<List<TaskClass>>("tasksList");
 				//start init the bottom of the tower
 				bottomBlock = GameObject.Find ("blankBlock");
 
-				blocksArrayLength = taskClassVar [TaskManager.currentTask].currentTowerLength;
+				blocksArrayLength = taskList [TaskManager.currentTask].currentTowerLength;
 				// Must run before any sprite is assigned below, because the sprite fields are
 				// empty until a theme is loaded.
-				towerLoader (taskClassVar [TaskManager.currentTask].towerType);
+				towerLoader (taskList [TaskManager.currentTask].towerType);
 
 				// The base goes in first so that tower[i] is block i. Block IDs and the resident
 				// indices in setTowerResidents depend on this order.
@@ -193,11 +193,11 @@ public class towerBuilder : MonoBehaviour {
 		public void addBlock () {
 			// Only acts when the task is not yet checked, so a repeat tap on the same day changes
 			// nothing.
-			if (taskClassVar [TaskManager.currentTask].checkedTask == false) {
-			taskClassVar [TaskManager.currentTask].checkedTask = true;
-			taskClassVar [TaskManager.currentTask].checkedDate = System.DateTime.Today;
+			if (taskList [TaskManager.currentTask].checkedTask == false) {
+			taskList [TaskManager.currentTask].checkedTask = true;
+			taskList [TaskManager.currentTask].checkedDate = System.DateTime.Today;
 			//allows the finish panel to be displayed
-			taskClassVar [TaskManager.currentTask].panelCanDisplay = true;
+			taskList [TaskManager.currentTask].panelCanDisplay = true;
 
 			confetti.SetActive(true);
 			//block down
@@ -251,12 +251,12 @@ public class towerBuilder : MonoBehaviour {
 
 			// The local count and the saved tower length are raised together so they stay equal.
 			blocksArrayLength = blocksArrayLength + 1;
-			taskClassVar [TaskManager.currentTask].currentTowerLength++;
+			taskList [TaskManager.currentTask].currentTowerLength++;
 
 			// Streak, longest streak, score, hub and calendar are all updated before the save
 			// below, so one save stores the whole check-off.
-			taskClassVar [TaskManager.currentTask].activeStreak++;
-			taskClassVar [TaskManager.currentTask].setLongestStreak();
+			taskList [TaskManager.currentTask].activeStreak++;
+			taskList [TaskManager.currentTask].setLongestStreak();
 			checkedAnimator.switchCheckSprite ();
 			probabilityCalc ();
 			scoreHandle.addDailyScore ();
@@ -516,14 +516,14 @@ public class towerBuilder : MonoBehaviour {
 		 */
 		private void setTowerResidents(){
 				//init all residents in tower
-				for(int i = 0; i < taskClassVar[TaskManager.currentTask].unlockedChars.Length; i++){
+				for(int i = 0; i < taskList[TaskManager.currentTask].unlockedChars.Length; i++){
 						// unlockedChars[i] holds the tower index for resident i, and 0 means
 						// locked. A stored index must be less than tower.Count.
-						if(taskClassVar[TaskManager.currentTask].unlockedChars[i] > 0){
-								tower [taskClassVar [TaskManager.currentTask].unlockedChars [i]].GetComponent<baseBlockClass> ().setCharacterSelect (i);
-								tower [taskClassVar [TaskManager.currentTask].unlockedChars [i]].GetComponent<baseBlockClass> ().hasCharacter = true;
-								tower [taskClassVar [TaskManager.currentTask].unlockedChars [i]].GetComponent<baseBlockClass> ().characterWindowChoice = i;
-								tower [taskClassVar [TaskManager.currentTask].unlockedChars [i]].GetComponent<baseBlockClass> ().typeofBase = taskClassVar [TaskManager.currentTask].towerType;
+						if(taskList[TaskManager.currentTask].unlockedChars[i] > 0){
+								tower [taskList [TaskManager.currentTask].unlockedChars [i]].GetComponent<baseBlockClass> ().setCharacterSelect (i);
+								tower [taskList [TaskManager.currentTask].unlockedChars [i]].GetComponent<baseBlockClass> ().hasCharacter = true;
+								tower [taskList [TaskManager.currentTask].unlockedChars [i]].GetComponent<baseBlockClass> ().characterWindowChoice = i;
+								tower [taskList [TaskManager.currentTask].unlockedChars [i]].GetComponent<baseBlockClass> ().typeofBase = taskList [TaskManager.currentTask].towerType;
 						}
 				}
 		}
@@ -540,7 +540,7 @@ public class towerBuilder : MonoBehaviour {
 				// The integer Random.Range excludes its maximum, so this picks from 1 to 4, giving
 				// a 1 in 4 chance per check-off.
 				if(Random.Range(1,5) == 1){
-						taskClassVar[TaskManager.currentTask].characterManager();
+						taskList[TaskManager.currentTask].characterManager();
 						ToastManager.Show("Resident Unlocked +100", 2.0f
 						,colorConverter.HexToColor ("FFFFFF", 255), colorConverter.HexToColor ("2196F3", 255), 14, null);
 
