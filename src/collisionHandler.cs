@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class collisionHandler : MonoBehaviour {
 
-    towerBuilder towerBuildervar;
+    towerBuilder towerBuild;
 
     /// <summary>
     /// Needs a scene object named Handler with a towerBuilder, or the coroutines below throw on the
@@ -12,15 +12,15 @@ public class collisionHandler : MonoBehaviour {
     /// </summary>
     void Start () {
         //initializing all created game objects
-        towerBuildervar = GameObject.Find ("Handler").GetComponent<towerBuilder> ();
+        towerBuild = GameObject.Find ("Handler").GetComponent<towerBuilder> ();
     }
 
     //sent by the engine when the dropped block lands
     void OnCollisionEnter2D (Collision2D coll) {
         //started on the builder, so they outlive this handler
-        towerBuildervar.StartCoroutine (cameraSetter ());
+        towerBuild.StartCoroutine (cameraSetter ());
         if (GetComponent<baseBlockClass> ().hasCharacter) {
-            towerBuildervar.StartCoroutine (delayDialog ());
+            towerBuild.StartCoroutine (delayDialog ());
         }
         StartCoroutine (deleteCollider ());
     }
@@ -30,13 +30,13 @@ public class collisionHandler : MonoBehaviour {
         // Waits 0.12 seconds first, so the camera is set on a later frame rather than in the same
         // step as the destroy.
         yield return new WaitForSeconds (.12f);
-        towerBuildervar.setCamera ();
+        towerBuild.setCamera ();
     }
 
     //dialog appears after host has landed
     IEnumerator delayDialog () {
         yield return new WaitForSeconds (.2f);
-        towerBuildervar.activateCharacterDialog ();
+        towerBuild.activateCharacterDialog ();
     }
 
     IEnumerator deleteCollider () {
