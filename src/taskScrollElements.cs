@@ -11,7 +11,7 @@ public class taskScrollElements : MonoBehaviour
 
     //sets scale and duplicates tasks
     void Start () {
-        normalScale = new Vector3(1,1,1);
+        normalScale = Vector3.one;
         duplicateTaskElement();
     }
 

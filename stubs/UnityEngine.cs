@@ -231,6 +231,7 @@ namespace UnityEngine {
             this.z = z;
         }
 
+        public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
         public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
