@@ -19,10 +19,8 @@ public class newTaskInfoTracker : MonoBehaviour
     void OnEnable () {
         // Runs each time the panel is enabled, so the button stays off until a new name and tower
         // are both chosen.
-        newHabitbutton.GetComponent<Button>().enabled = false;
-        newHabitbutton.transform.GetChild(0).GetComponent<Image>().color = colorConverter.HexToColor("0000004A", 74);
-        newHabitbutton.GetComponent<MaterialRipple>().enabled = false;
         towerWasSelected = false;
+        activateHabitButton();
     }
 
     //creates habit, redirects back to task page
